@@ -30,30 +30,33 @@ public class Dialoguebox : MonoBehaviour {
 
         if(diagInt == 1 )
         {
-            textyy.GetComponent<Text>().text = string.Empty;
+            textyy.GetComponent<Text>().text = demtext = string.Empty;
             theText = diag1;
             wot = theText.Length;
             leters = 0;
+            StopAllCoroutines();
             StartCoroutine(Dialog());
             diagInt = 0;
         }
 
         if (diagInt == 2 )
         {
-            textyy.GetComponent<Text>().text = string.Empty;
+            textyy.GetComponent<Text>().text = demtext = string.Empty;
             theText = diag2;
             wot = theText.Length;
             leters = 0;
+            StopAllCoroutines();
             StartCoroutine(Dialog());
             diagInt = 0;
         }
 
         if (diagInt == 3 )
         {
-            textyy.GetComponent<Text>().text = string.Empty;
+            textyy.GetComponent<Text>().text = demtext = string.Empty;
             theText = diag3;
             wot = theText.Length;
             leters = 0;
+            StopAllCoroutines();
             StartCoroutine(Dialog());
             diagInt = 0;
         }
@@ -62,8 +65,9 @@ public class Dialoguebox : MonoBehaviour {
     }
     IEnumerator Dialog()
     {
-        // The first character appears at once; an empty dialogue string throws here.
-        demtext += theText[leters];
+        // The first character appears at once; an empty dialogue shows nothing.
+        if (wot > 0)
+            demtext += theText[leters];
  
         // One character per 0.1 s; a 20-character line finishes after about 1.9 s.
         while (leters < wot - 1)
