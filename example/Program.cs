@@ -29,7 +29,7 @@ screen.AddComponent<Renderer>();
 var film = screen.AddComponent<movie>().movies = new MovieTexture();
 var menu = Make("Menu").AddComponent<Buttonvehaviour>();
 var bodies = new[] { ball, ship }.Select(o => o.AddComponent<Rigidbody2D>()).ToList();
-var sources = new[] { player, enemy, music }.Select(o => o.AddComponent<AudioSource>()).ToList();
+var sources = new[] { player, music }.Select(o => o.AddComponent<AudioSource>()).ToList();
 
 string Show(Vector3 v) => $"({v.x:0.##}, {v.y:0.##})";
 for (string line; Application.isPlaying && (line = Console.ReadLine()) != null;)

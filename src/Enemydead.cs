@@ -9,7 +9,8 @@ public class Enemydead : MonoBehaviour {
     void OnCollisionEnter2D(Collision2D coll)
     {
         
-        audio = GetComponent<AudioSource>();
+        // The player's, as this may be destroyed right after.
+        audio = coll.gameObject.GetComponent<AudioSource>();
         // Only Player contact costs a hitpoint; with the default of 1, the first touch destroys
         // this.
         if(coll.gameObject.tag == "Player")

@@ -5,9 +5,9 @@ public class Movement : MonoBehaviour {
     public float speed = 10;
 
 	/// <summary>
-	/// Force accumulates every frame a key is held; diagonal keys combine and opposite keys cancel.
+	/// Force accumulates every physics step a key is held; diagonal keys combine and opposite keys cancel.
 	/// </summary>
-	void Update ()
+	void FixedUpdate ()
     {
         if(Input.GetKey(KeyCode.W))
         {            

@@ -41,12 +41,13 @@ public class Jobs
     public void EnemydeadLosesHitpointsToThePlayerAlone()
     {
         var enemy = Make();
-        var audio = enemy.AddComponent<AudioSource>();
+        var player = Make("Player");
+        var audio = player.AddComponent<AudioSource>();
         enemy.AddComponent<Enemydead>().hitpoints = 2;
         Engine.Contact(enemy, Make("Warp"));
-        Engine.Contact(enemy, Make("Player"));
+        Engine.Contact(enemy, player);
         Assert.Contains(enemy, GameObject.scene);
-        Engine.Contact(enemy, Make("Player"));
+        Engine.Contact(enemy, player);
         Assert.Equal(2, audio.played.Count);
         Assert.DoesNotContain(enemy, GameObject.scene);
     }
