@@ -12,7 +12,6 @@ public class Gridmove : MonoBehaviour {
     {
 
         audio = GetComponent<AudioSource>();
-        int i = 2;
 
         if (coll.gameObject.tag == "Enemy")
         {
@@ -23,7 +22,7 @@ public class Gridmove : MonoBehaviour {
 
         if (coll.gameObject.tag == "Warp")
         {          
-            Application.LoadLevel(i);
+            Application.LoadLevel(2);
         }
 
         if (coll.gameObject.tag == "Ending")
