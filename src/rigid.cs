@@ -7,9 +7,8 @@ public class rigid : MonoBehaviour
     void FixedUpdate()
     {
         //Rotate the sprite about the Z axis in the "normal" way.
-        Vector3 Distance = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Quaternion rot = Quaternion.LookRotation(transform.position - Distance, Vector3.forward);
-        transform.rotation = rot;
+        Vector3 mousePoint = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        transform.rotation = Quaternion.LookRotation(transform.position - mousePoint, Vector3.forward);
 
         var rig = GetComponent<Rigidbody2D>();
         // Keeps only the Z rotation so the sprite stays flat after LookRotation.
