@@ -1,4 +1,4 @@
-// The start: plays the host's part, no more, for one scene of every script; README.md tells its input.
+// Plays the engine's part for one scene of every script; README.md tells its input.
 using UnityEngine;
 using UnityEngine.UI;
 
