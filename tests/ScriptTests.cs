@@ -2,10 +2,10 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, through the scripts on objects in the stand-in's scene, which is static.
-public class Jobs
+// The scripts at work on objects in the stand-in's scene, which is static: each test clears it.
+public class ScriptTests
 {
-    public Jobs() => GameObject.scene.Clear();
+    public ScriptTests() => GameObject.scene.Clear();
 
     static GameObject Make(string tag = null) => new(tag) { tag = tag };
     static void Frames(int count, params KeyCode[] keys) { while (count-- > 0) Engine.Frame(0.1f, keys); }
